@@ -438,7 +438,7 @@ namespace eSignPrinter
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            ws.Url = "https://ws.docs.example/gpconnector.asmx";
+            ws.Url = System.Configuration.ConfigurationManager.AppSettings["GPWebserviceUrl"];
             
             try
             {
@@ -626,7 +626,7 @@ namespace eSignPrinter
                                 try
                                 {
                                     PdfWriter writer = PdfWriter.GetInstance(pdfDoc, new FileStream(outputFileName, FileMode.Create));
-                                    writer.SetPdfVersion(PdfWriter.PDF_VERSION_1_5);
+                                    writer.SetPdfVersion(PdfWriter.PdfVersion15);
                                     writer.SetFullCompression();
 
                                     writer.SetPageSize(pageSize);
