@@ -207,7 +207,10 @@ namespace eSignPrinter
 
                 m_scanQRCode = ws.GetProcessQACode(m_userName, m_encryptedPassword, k_SaltKey);
 
-                foreach (string file in Directory.GetFiles(imageFolderName))
+                //page images in page order: 01.jpg ... 99.jpg, 100.jpg ...
+                string[] pageFiles = Directory.GetFiles(imageFolderName);
+                Array.Sort(pageFiles, (a, b) => a.Length == b.Length ? string.CompareOrdinal(a, b) : a.Length - b.Length);
+                foreach (string file in pageFiles)
                 {
                     if (m_scanQRCode)
                     {
@@ -502,7 +505,9 @@ namespace eSignPrinter
             try
             {
                 var process = new Process();
-                var info = new ProcessStartInfo(command);
+                //the command is the quoted program followed by its arguments
+                int programEnd = command.IndexOf('"', 1);
+                var info = new ProcessStartInfo(command.Substring(1, programEnd - 1).Replace('\\', Path.DirectorySeparatorChar), command.Substring(programEnd + 1));
                 info.WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory;
                 info.CreateNoWindow = true;
                 info.UseShellExecute = false;
@@ -637,6 +642,7 @@ namespace eSignPrinter
                                     table.DefaultCell.Border = 0;
                                     table.DefaultCell.BorderWidth = 0;
                                     table.DefaultCell.Padding = 1;
+                                    table.DefaultCell.FixedHeight = pageHeight;
 
                                     // Insert images to table cells
 
@@ -756,7 +762,7 @@ namespace eSignPrinter
             {
                 if (e.Error != null || e.Result.ToLower().Contains("error"))
                 {
-                    ShowErrorMessageWS("StartNeweSignPrinterSession", e.Error.Message, e.Error);
+                    ShowErrorMessageWS("StartNeweSignPrinterSession", e.Error == null ? e.Result : e.Error.Message, e.Error);
                     Close();
                     return;
                 }
@@ -801,7 +807,7 @@ namespace eSignPrinter
             {
                 if (e.Error != null || e.Result.ToLower().Contains("error"))
                 {
-                    ShowErrorMessageWS("GetLandingURL", e.Error.Message, e.Error);
+                    ShowErrorMessageWS("GetLandingURL", e.Error == null ? e.Result : e.Error.Message, e.Error);
                     return;
                 }
 
@@ -809,7 +815,10 @@ namespace eSignPrinter
                 if (landingURL.Length > 0)
                 {
                     string url = landingURL + "token=" + m_token + "&user=" + m_userName + "&ssid=" + m_sessoinId + "&page=1";
-                    Process.Start(url);
+                    if (Environment.OSVersion.Platform == PlatformID.Unix)
+                        Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
+                    else
+                        Process.Start(url);
                     Close();
                 }
                 else
