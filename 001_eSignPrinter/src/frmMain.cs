@@ -441,7 +441,7 @@ namespace eSignPrinter
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            ws.Url = System.Configuration.ConfigurationManager.AppSettings["GPWebserviceUrl"];
+            ws.Url = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["GPWebserviceUrl"].Value;
             
             try
             {
@@ -550,7 +550,7 @@ namespace eSignPrinter
                 }
                 else
                 {
-                    ShowErrorMessageWS("EncryptString", e.Result, e.Error);
+                    ShowErrorMessageWS("EncryptString", e.Error == null ? e.Result : e.Error.Message, e.Error);
                 }
             }
             catch (Exception ex)
@@ -584,6 +584,7 @@ namespace eSignPrinter
                         pnlCredentials.Visible = true;
                         txtStatus.Visible = false;
                         progressBar.Visible = false;
+                        btnLogin.Enabled = true;
                         return;
                     }
                     else if (m_token.ToLower().Contains("error"))
@@ -724,7 +725,7 @@ namespace eSignPrinter
                 }
                 else
                 {
-                    ShowErrorMessageWS("GetTokenUserNamePassword", e.Result, e.Error);
+                    ShowErrorMessageWS("GetTokenUserNamePassword", e.Error == null ? e.Result : e.Error.Message, e.Error);
                 }
             }
             catch (Exception ex)

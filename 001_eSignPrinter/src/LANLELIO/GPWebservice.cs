@@ -11,6 +11,8 @@ namespace eSignPrinter.LANLELIO {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="GPWebserviceSoap", Namespace="http://signing-service.example/ws/")]
+    // Each asynchronous call passes a user state of its own: Mono keys outstanding calls by it, so calls
+    // with none clash when one is started from another's Completed event.
     public partial class GPWebservice : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback EncryptStringOperationCompleted;
@@ -52,7 +54,7 @@ namespace eSignPrinter.LANLELIO {
             }
             this.InvokeAsync("EncryptString", new object[] {
                         text,
-                        saltKey}, this.EncryptStringOperationCompleted, null);
+                        saltKey}, this.EncryptStringOperationCompleted, new object());
         }
         
         private void OnEncryptStringOperationCompleted(object arg) {
@@ -78,7 +80,7 @@ namespace eSignPrinter.LANLELIO {
             this.InvokeAsync("GetTokenUserNamePassword", new object[] {
                         userName,
                         password,
-                        saltKey}, this.GetTokenUserNamePasswordOperationCompleted, null);
+                        saltKey}, this.GetTokenUserNamePasswordOperationCompleted, new object());
         }
         
         private void OnGetTokenUserNamePasswordOperationCompleted(object arg) {
@@ -112,7 +114,7 @@ namespace eSignPrinter.LANLELIO {
                         title,
                         files,
                         fileNames,
-                        formIds}, this.StartNeweSignPrinterSessionOperationCompleted, null);
+                        formIds}, this.StartNeweSignPrinterSessionOperationCompleted, new object());
         }
         
         private void OnStartNeweSignPrinterSessionOperationCompleted(object arg) {
@@ -138,7 +140,7 @@ namespace eSignPrinter.LANLELIO {
             this.InvokeAsync("GetLandingURL", new object[] {
                         userName,
                         password,
-                        saltKey}, this.GetLandingURLOperationCompleted, null);
+                        saltKey}, this.GetLandingURLOperationCompleted, new object());
         }
         
         private void OnGetLandingURLOperationCompleted(object arg) {
