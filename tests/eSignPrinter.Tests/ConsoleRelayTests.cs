@@ -36,6 +36,10 @@ namespace eSignPrinter.Tests
             string tempFile = File.ReadAllText(received).Trim();
             Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "eSignPrinter", "Temp"), Path.GetDirectoryName(tempFile));
             Assert.Equal("%!PS\nthe print job\n", File.ReadAllText(tempFile));
+            foreach (string file in Directory.GetFiles(Path.GetDirectoryName(tempFile), Path.GetFileName(tempFile) + "*"))
+            {
+                File.Delete(file);
+            }
         }
     }
 }
