@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -58,6 +57,7 @@ namespace eSignPrinter.Tests
             }
             List<string> messages = Printer.Run(job, (form, shown) => false);
             Assert.Equal(new[] { "The file you are trying to process is too big to process for the AAReSignPrinter. Please try with a smaller file size" }, messages);
+            File.Delete(job);
         }
 
         [Fact]
@@ -218,10 +218,12 @@ namespace eSignPrinter.Tests
         {
             Printer.SetRegistry("IsColored", "1");
             string[] before = Printer.NewSessions(new string[0]);
-            List<string> messages = Printer.Run(Printer.MakeJob(new string[0], true), (form, shown) => LogInOnPanel(form, "demo") || shown.Count > 0);
+            string job = Printer.MakeJob(new string[0], true);
+            List<string> messages = Printer.Run(job, (form, shown) => LogInOnPanel(form, "demo") || shown.Count > 0);
 
             Assert.StartsWith("The current file size exceeds the maximum eSign session limit of 20 MB.", Assert.Single(messages));
             Assert.Empty(Printer.NewSessions(before));
+            Directory.Delete(job + "_images", true);
         }
     }
 }
