@@ -11,8 +11,6 @@ namespace eSignPrinter.LANLELIO {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Web.Services.WebServiceBindingAttribute(Name="GPWebserviceSoap", Namespace="http://signing-service.example/ws/")]
-    // Each asynchronous call passes a user state of its own: Mono keys outstanding calls by it, so calls
-    // with none clash when one is started from another's Completed event.
     public partial class GPWebservice : System.Web.Services.Protocols.SoapHttpClientProtocol {
         
         private System.Threading.SendOrPostCallback EncryptStringOperationCompleted;
@@ -54,7 +52,7 @@ namespace eSignPrinter.LANLELIO {
             }
             this.InvokeAsync("EncryptString", new object[] {
                         text,
-                        saltKey}, this.EncryptStringOperationCompleted, new object());
+                        saltKey}, this.EncryptStringOperationCompleted, null);
         }
         
         private void OnEncryptStringOperationCompleted(object arg) {
@@ -80,7 +78,7 @@ namespace eSignPrinter.LANLELIO {
             this.InvokeAsync("GetTokenUserNamePassword", new object[] {
                         userName,
                         password,
-                        saltKey}, this.GetTokenUserNamePasswordOperationCompleted, new object());
+                        saltKey}, this.GetTokenUserNamePasswordOperationCompleted, null);
         }
         
         private void OnGetTokenUserNamePasswordOperationCompleted(object arg) {
@@ -114,7 +112,7 @@ namespace eSignPrinter.LANLELIO {
                         title,
                         files,
                         fileNames,
-                        formIds}, this.StartNeweSignPrinterSessionOperationCompleted, new object());
+                        formIds}, this.StartNeweSignPrinterSessionOperationCompleted, null);
         }
         
         private void OnStartNeweSignPrinterSessionOperationCompleted(object arg) {
@@ -140,7 +138,7 @@ namespace eSignPrinter.LANLELIO {
             this.InvokeAsync("GetLandingURL", new object[] {
                         userName,
                         password,
-                        saltKey}, this.GetLandingURLOperationCompleted, new object());
+                        saltKey}, this.GetLandingURLOperationCompleted, null);
         }
         
         private void OnGetLandingURLOperationCompleted(object arg) {
