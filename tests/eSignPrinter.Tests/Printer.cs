@@ -78,8 +78,7 @@ namespace eSignPrinter.Tests
                 }
                 // The newest: Mono can keep a window closed during its Load among the open forms.
                 frmMain main = Application.OpenForms.OfType<frmMain>().LastOrDefault();
-                // Steps begin once the window has loaded: Load ends by setting the top message.
-                if (main == null || !main.IsHandleCreated || Field<Label>(main, "lblTopMessage").Text == "You are currently logged-in with the following credentials" || stepping || boxes.Count > 0)
+                if (main == null || !main.IsHandleCreated || stepping || boxes.Count > 0)
                 {
                     return;
                 }
@@ -87,6 +86,11 @@ namespace eSignPrinter.Tests
                 {
                     messages.Add("timed out");
                     main.Close();
+                    return;
+                }
+                // Steps begin once the window has loaded: Load ends by setting the top message.
+                if (Field<Label>(main, "lblTopMessage").Text == "You are currently logged-in with the following credentials")
+                {
                     return;
                 }
                 // Outside the tick, so that a message box the step brings up is answered by a later tick.
