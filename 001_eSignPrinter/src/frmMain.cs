@@ -778,6 +778,7 @@ namespace eSignPrinter
                     {
                         ws.StartNeweSignPrinterSessionAsync(m_token, m_userName, string.Empty, m_transactionTitle, m_filesToSend.ToArray(), m_fileNamesToSend.ToArray(), m_formIdsToSend.ToArray());
                     }
+                    return;
                 }
                 else
                 {

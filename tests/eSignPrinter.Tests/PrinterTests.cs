@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using eSignPrinter;
 using eSignPrinter.LANLELIO;
@@ -173,6 +174,24 @@ namespace eSignPrinter.Tests
             Assert.Contains(sessionId + "\tDOCA.pdfDOCB.pdfeSignDoc.pdf", Printer.LogSince(log));
             Assert.False(File.Exists(job));
             Assert.False(Directory.Exists(job + "_images"));
+        }
+
+        [Fact]
+        public void SessionRefusedByTheServiceIsNotReportedAsSent()
+        {
+            string[] before = Printer.NewSessions(new string[0]);
+            List<string> messages = Printer.Run(Printer.MakeJob(new string[] { null }), (form, shown) =>
+            {
+                // The token runs out while the pages are processed, so the service refuses the session; Cancel.
+                if (!Printer.Field<Panel>(form, "pnlCredentials").Visible && Printer.Field<string>(form, "m_token").Length > 0)
+                {
+                    typeof(frmMain).GetField("m_token", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, "expired");
+                }
+                return LogInOnPanel(form, "demo") || shown.Count > 0;
+            });
+
+            Assert.Equal(new[] { "An error has occurred sending your documents to eSign. Please try again or for assistance please contact support@helpdesk.example  or call (555) 555-0100" }, messages);
+            Assert.Empty(Printer.NewSessions(before));
         }
 
         [Fact]
