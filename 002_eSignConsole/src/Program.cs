@@ -15,10 +15,9 @@ namespace eSignConsole {
 			string commandLine = string.Empty;
 			foreach ( var arg in args )
 				commandLine += arg + " ";
-			// Trailing space, then any '1' and '%' at either end, then spaces are removed, so a
-			// "%1" placeholder left in the arguments disappears. Example: args "sign.exe" "%1"
-			// give "sign.exe %1 ", then "sign.exe %1", then "sign.exe ", then "sign.exe".
-			commandLine = commandLine.Trim().Trim('1').Trim('%').Trim();
+			// A "%1" placeholder left at the end of the arguments is removed with the spaces around it.
+			// Example: args "sign.exe" "%1" give "sign.exe %1 ", then "sign.exe".
+			commandLine = System.Text.RegularExpressions.Regex.Replace( commandLine, @"\s*%1\s*$", "" ).Trim();
 
 			string tempFile = GetTempFile();
 			using ( StreamWriter sw = new StreamWriter( tempFile ) ) {
@@ -30,7 +29,7 @@ namespace eSignConsole {
 			}
 			// The joined command line is the program to start, and the temp file path is its only
 			// argument.
-			ProcessFile( commandLine, tempFile );
+			ProcessFile( commandLine, "\"" + tempFile + "\"" );
 		}
 
         /// <summary>
@@ -61,10 +60,10 @@ namespace eSignConsole {
                 tempPath = System.IO.Path.Combine(tempPath, System.IO.Path.GetRandomFileName());
                 if (!System.IO.File.Exists(tempPath))
                 {
-                    System.IO.File.Create(tempPath);
+                    System.IO.File.Create(tempPath).Dispose();
                 }
 
-                return Path.Combine(Path.GetDirectoryName(tempPath), Path.GetFileNameWithoutExtension(tempPath));
+                return tempPath;
             }
             catch (UnauthorizedAccessException muaex)
             {
@@ -93,6 +92,7 @@ namespace eSignConsole {
             catch (Exception ex)
             {
                 Console.WriteLine("error 3:" + ex.Message);
+                Environment.ExitCode = 1;
             }
 		}
 

@@ -18,6 +18,10 @@ namespace eSignPrinter.Tests
             File.WriteAllText(program, "#!/bin/sh\necho \"$1\" > '" + received + ".part' && mv '" + received + ".part' '" + received + "'\n");
             Process.Start("chmod", "+x " + program).WaitForExit();
 
+            // The user's profile path has a space in it.
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Printer.Workspace, "John Smith"));
+            string tempFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "eSignPrinter", "Temp");
             TextReader standardInput = Console.In;
             Console.SetIn(new StringReader("%!PS\nthe print job\n"));
             try
@@ -27,6 +31,7 @@ namespace eSignPrinter.Tests
             finally
             {
                 Console.SetIn(standardInput);
+                Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             }
             for (int i = 0; i < 100 && !File.Exists(received); i++)
             {
@@ -34,7 +39,7 @@ namespace eSignPrinter.Tests
             }
 
             string tempFile = File.ReadAllText(received).Trim();
-            Assert.Equal(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "eSignPrinter", "Temp"), Path.GetDirectoryName(tempFile));
+            Assert.Equal(tempFolder, Path.GetDirectoryName(tempFile));
             Assert.Equal("%!PS\nthe print job\n", File.ReadAllText(tempFile));
             foreach (string file in Directory.GetFiles(Path.GetDirectoryName(tempFile), Path.GetFileName(tempFile) + "*"))
             {
