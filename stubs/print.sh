@@ -5,7 +5,7 @@
 # to close. Run after `dotnet build`, with a display.  Usage: stubs/print.sh job.ps [port]
 set -e
 root=$(cd "$(dirname "$0")/.." && pwd)
-bin=$root/001_eSignPrinter/bin/Debug/net48
+bin=$root/eSignPrinter/bin/Debug/net48
 service=$root/stubs/GPService/bin/Debug/net48
 port=${2:-8765}
 
@@ -16,7 +16,7 @@ until curl -s -o /dev/null "http://127.0.0.1:$port/landing"; do sleep 0.2; done
 sed -i "s|key=\"GPWebserviceUrl\" value=\"[^\"]*\"|key=\"GPWebserviceUrl\" value=\"http://127.0.0.1:$port/gpconnector.asmx\"|" "$bin/eSignPrinter.exe.config"
 export PATH="$root/stubs/browser:$PATH"
 
-mono "$root/002_eSignConsole/bin/Debug/net48/eSignConsole.exe" "$bin/eSignPrinter.exe" %1 < "$1"
+mono "$root/eSignConsole/bin/Debug/net48/eSignConsole.exe" "$bin/eSignPrinter.exe" %1 < "$1"
 sleep 1
 while pgrep -f "$bin/eSignPrinter.exe" > /dev/null; do sleep 1; done
 echo "Sessions received by the stand-in: $service/sessions"
