@@ -19,15 +19,15 @@ namespace eSignPrinter
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmMain));
             this.txtStatus = new System.Windows.Forms.TextBox();
             this.progressBar = new System.Windows.Forms.ProgressBar();
-            this.button2 = new System.Windows.Forms.Button();
+            this.btnTransfer = new System.Windows.Forms.Button();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pnlCredentials = new System.Windows.Forms.Panel();
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnLogin = new System.Windows.Forms.Button();
             this.txtPassword = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.lblPassword = new System.Windows.Forms.Label();
             this.txtUserName = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.lblUserName = new System.Windows.Forms.Label();
             this.lblTopMessage = new System.Windows.Forms.Label();
             this.btnExit = new System.Windows.Forms.Button();
             this.lblPleaseWait = new System.Windows.Forms.Label();
@@ -53,15 +53,15 @@ namespace eSignPrinter
             this.progressBar.Style = System.Windows.Forms.ProgressBarStyle.Marquee;
             this.progressBar.TabIndex = 11;
             // 
-            // button2
+            // btnTransfer
             // 
-            this.button2.Location = new System.Drawing.Point(455, 65);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(50, 28);
-            this.button2.TabIndex = 14;
-            this.button2.Text = "Submit docs to eSign";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Visible = false;
+            this.btnTransfer.Location = new System.Drawing.Point(455, 65);
+            this.btnTransfer.Name = "btnTransfer";
+            this.btnTransfer.Size = new System.Drawing.Size(50, 28);
+            this.btnTransfer.TabIndex = 14;
+            this.btnTransfer.Text = "Submit docs to eSign";
+            this.btnTransfer.UseVisualStyleBackColor = true;
+            this.btnTransfer.Visible = false;
             // 
             // pictureBox1
             // 
@@ -79,9 +79,9 @@ namespace eSignPrinter
             this.pnlCredentials.Controls.Add(this.btnCancel);
             this.pnlCredentials.Controls.Add(this.btnLogin);
             this.pnlCredentials.Controls.Add(this.txtPassword);
-            this.pnlCredentials.Controls.Add(this.label1);
+            this.pnlCredentials.Controls.Add(this.lblPassword);
             this.pnlCredentials.Controls.Add(this.txtUserName);
-            this.pnlCredentials.Controls.Add(this.label3);
+            this.pnlCredentials.Controls.Add(this.lblUserName);
             this.pnlCredentials.Location = new System.Drawing.Point(109, 58);
             this.pnlCredentials.Name = "pnlCredentials";
             this.pnlCredentials.Size = new System.Drawing.Size(297, 114);
@@ -115,14 +115,14 @@ namespace eSignPrinter
             this.txtPassword.Size = new System.Drawing.Size(173, 20);
             this.txtPassword.TabIndex = 9;
             // 
-            // label1
+            // lblPassword
             // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(19, 36);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(56, 13);
-            this.label1.TabIndex = 8;
-            this.label1.Text = "Password:";
+            this.lblPassword.AutoSize = true;
+            this.lblPassword.Location = new System.Drawing.Point(19, 36);
+            this.lblPassword.Name = "lblPassword";
+            this.lblPassword.Size = new System.Drawing.Size(56, 13);
+            this.lblPassword.TabIndex = 8;
+            this.lblPassword.Text = "Password:";
             // 
             // txtUserName
             // 
@@ -131,14 +131,14 @@ namespace eSignPrinter
             this.txtUserName.Size = new System.Drawing.Size(173, 20);
             this.txtUserName.TabIndex = 7;
             // 
-            // label3
+            // lblUserName
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(19, 10);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(58, 13);
-            this.label3.TabIndex = 6;
-            this.label3.Text = "Username:";
+            this.lblUserName.AutoSize = true;
+            this.lblUserName.Location = new System.Drawing.Point(19, 10);
+            this.lblUserName.Name = "lblUserName";
+            this.lblUserName.Size = new System.Drawing.Size(58, 13);
+            this.lblUserName.TabIndex = 6;
+            this.lblUserName.Text = "Username:";
             // 
             // lblTopMessage
             // 
@@ -183,7 +183,7 @@ namespace eSignPrinter
             this.Controls.Add(this.lblTopMessage);
             this.Controls.Add(this.pnlCredentials);
             this.Controls.Add(this.pictureBox1);
-            this.Controls.Add(this.button2);
+            this.Controls.Add(this.btnTransfer);
             this.Controls.Add(this.txtStatus);
             this.Controls.Add(this.progressBar);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -192,7 +192,7 @@ namespace eSignPrinter
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "AAReSignPrinter 1.5";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.frmMain_Load);
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
             this.pnlCredentials.ResumeLayout(false);
             this.pnlCredentials.PerformLayout();
@@ -202,15 +202,15 @@ namespace eSignPrinter
 
         private System.Windows.Forms.TextBox txtStatus;
         private System.Windows.Forms.ProgressBar progressBar;
-        private System.Windows.Forms.Button button2;
+        private System.Windows.Forms.Button btnTransfer;
         private System.Windows.Forms.PictureBox pictureBox1;
         private System.Windows.Forms.Panel pnlCredentials;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnLogin;
         private System.Windows.Forms.TextBox txtPassword;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label lblPassword;
         private System.Windows.Forms.TextBox txtUserName;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label lblUserName;
         private System.Windows.Forms.Label lblTopMessage;
         private System.Windows.Forms.Button btnExit;
         private System.Windows.Forms.Label lblPleaseWait;

@@ -40,7 +40,7 @@ namespace eSignPrinter
         private string m_token = string.Empty;
         private string m_userName = string.Empty;
         private string m_password = string.Empty;
-        private string m_sessoinId = string.Empty;
+        private string m_sessionId = string.Empty;
 
         private string m_transactionTitle = string.Empty;
         private bool m_scanQRCode = false;
@@ -110,7 +110,7 @@ namespace eSignPrinter
 
             string exceptionMessage = message + Environment.NewLine + ex.Message + Environment.NewLine + ex.StackTrace;
             EMailLog mLog = new EMailLog();
-            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessoinId, "", exceptionMessage, "error");
+            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessionId, "", exceptionMessage, "error");
 
             btnLogin.Enabled = true;
             MessageBox.Show(this, message, "AAReSignPrinter 1.5", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -129,7 +129,7 @@ namespace eSignPrinter
 
             exMsg = "Web-service method '" + serviceName + "' failed with the error:" + error + Environment.NewLine + exMsg;
             EMailLog mLog = new EMailLog();
-            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessoinId, "", exMsg, "error");
+            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessionId, "", exMsg, "error");
 
             MessageBox.Show(this, "There was an error connecting to the web-service, try again later. If problem persists, please report to the support.", "AAReSignPrinter 1.5", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
@@ -137,7 +137,7 @@ namespace eSignPrinter
         private void ShowErrorMessage(string msg)
         {
             EMailLog mLog = new EMailLog();
-            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessoinId, "", msg, "error");
+            mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessionId, "", msg, "error");
 
             btnLogin.Enabled = true;
             MessageBox.Show(this, msg, "AAReSignPrinter 1.5", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -439,7 +439,7 @@ namespace eSignPrinter
             return hints;
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             ws.Url = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).AppSettings.Settings["GPWebserviceUrl"].Value;
             
@@ -768,11 +768,11 @@ namespace eSignPrinter
                     return;
                 }
 
-                m_sessoinId = e.Result;
+                m_sessionId = e.Result;
 
-                if (m_sessoinId.ToLower().Contains("error") || m_sessoinId.ToLower().Contains("bad") || m_sessoinId.ToLower().Contains("authenticate"))
+                if (m_sessionId.ToLower().Contains("error") || m_sessionId.ToLower().Contains("bad") || m_sessionId.ToLower().Contains("authenticate"))
                 {
-                    PushStatusMsg("Transferring docs....Failed !" + m_sessoinId);
+                    PushStatusMsg("Transferring docs....Failed !" + m_sessionId);
 
                     if (MessageBox.Show(this, "An error has occurred sending your documents to eSign. Please try again or for assistance please contact support@helpdesk.example  or call (555) 555-0100", "AAReSignPrinter", MessageBoxButtons.RetryCancel, MessageBoxIcon.Question) == DialogResult.Retry)
                     {
@@ -788,7 +788,7 @@ namespace eSignPrinter
                         fileName += file;
                     }
                     EMailLog mLog = new EMailLog();
-                    mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessoinId, fileName, "docs sent", "application");
+                    mLog.AddNewEntry(m_userName, m_transactionTitle, m_sessionId, fileName, "docs sent", "application");
                     PushStatusMsg("Transferring docs....Done !");
                 }
                 progressBar.Visible = false;
@@ -816,7 +816,7 @@ namespace eSignPrinter
                 string landingURL = e.Result;
                 if (landingURL.Length > 0)
                 {
-                    string url = landingURL + "token=" + m_token + "&user=" + m_userName + "&ssid=" + m_sessoinId + "&page=1";
+                    string url = landingURL + "token=" + m_token + "&user=" + m_userName + "&ssid=" + m_sessionId + "&page=1";
                     if (Environment.OSVersion.Platform == PlatformID.Unix)
                         Process.Start(new ProcessStartInfo("xdg-open", "\"" + url + "\"") { UseShellExecute = false });
                     else
