@@ -11,7 +11,7 @@ namespace eSignConsole {
 
 		static void Main( string[] args ) {
 
-			System.Security.Principal.WindowsImpersonationContext wic = System.Security.Principal.WindowsIdentity.Impersonate (System.Security.Principal.WindowsIdentity.GetCurrent ().Token);
+			System.Security.Principal.WindowsIdentity.Impersonate (System.Security.Principal.WindowsIdentity.GetCurrent ().Token);
 			string commandLine = string.Empty;
 			foreach ( var arg in args )
 				commandLine += arg + " ";

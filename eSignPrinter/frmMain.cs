@@ -262,11 +262,9 @@ namespace eSignPrinter
                                         }
 
 
-                                        string code = decoderString;
-
-                                        if (!string.IsNullOrEmpty(code))
+                                        if (!string.IsNullOrEmpty(decoderString))
                                         {
-                                            string qrCodeText = code.ToUpper();
+                                            string qrCodeText = decoderString.ToUpper();
                                             if (!qrCodeText.Contains("SKIP"))
                                             {
                                                 string[] docInfo = qrCodeText.Split(' ');
@@ -748,8 +746,8 @@ namespace eSignPrinter
                 string[] folders = Directory.GetDirectories(Path.GetDirectoryName(_fileName), Path.GetFileNameWithoutExtension(_fileName) + "*.*");
                 for (int ii = 0; ii < folders.Length; ii++)
                 {
-                    string file = folders[ii];
-                    Directory.Delete(file, true);
+                    string folder = folders[ii];
+                    Directory.Delete(folder, true);
                 }
             }
             catch
