@@ -26,9 +26,9 @@ namespace com.google.zxing
     {
         internal readonly ZXing.LuminanceSource Source;
 
-        public RGBLuminanceSource(Bitmap d, int W, int H)
+        public RGBLuminanceSource(Bitmap bitmap, int width, int height)
         {
-            Source = new ZXing.BitmapLuminanceSource(d).crop(0, 0, W, H);
+            Source = new ZXing.BitmapLuminanceSource(bitmap).crop(0, 0, width, height);
         }
     }
 
